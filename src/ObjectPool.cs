@@ -32,13 +32,13 @@ namespace GameBox.Service.ObjectPool
 		public void Pulse(float delta)
 		{
 			timer += delta;
-			// The whole accumulated time is passed on, e.g. 10.5 seconds, and only one interval is
-			// subtracted, leaving 0.5 for the next check.
+			// The whole accumulated time is passed on, e.g. 10.5 seconds, and the next interval
+			// starts from zero, so no time is counted twice.
 			if (timer >= CHECK_INTERVAL)
 			{
 				foreach (var p in pool.Values)
 					p.Update(timer);
-				timer -= CHECK_INTERVAL;
+				timer = 0;
 			}
 		}
 		#endregion

@@ -107,6 +107,17 @@ public class ObjectPoolTests
 	}
 
 	[Fact]
+	public void PulseCountsTimeOnlyOnce()
+	{
+		var pool = _Install();
+		var item = new Item("a");
+		pool.Drop(item);	// life 30 + 5
+		pool.Pulse(25);
+		pool.Pulse(0.1f);
+		Assert.Equal(0, item.Disposed);
+	}
+
+	[Fact]
 	public void TerminateDisposesEveryIdleObject()
 	{
 		var pool = _Install();
