@@ -6,7 +6,7 @@ namespace GameBox.Service.ObjectPool
 	/// Holds idle recycled objects of one type; the store's life only drains while it holds
 	/// something and grows by 5 on every pick or drop.
 	/// </summary>
-	internal sealed class ObjectJar : Framework.C0
+	internal sealed class ObjectJar : Framework.Disposable
 	{
 		private string type;
 		// data structure to cache all recyclable non-MonoBehaviour objects

@@ -41,7 +41,7 @@ namespace GameBox.Framework
 		}
 	}
 
-	public class C0 : IDisposable
+	public class Disposable : IDisposable
 	{
 		public virtual void Dispose()
 		{
