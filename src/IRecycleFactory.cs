@@ -6,7 +6,7 @@ namespace GameBox.Service.ObjectPool
 	public interface IRecycleFactory
 	{
 		/// <summary>
-		/// Creates an IRecyceObject to store in relative jar.
+		/// Creates an IRecycleObject to store in relative jar.
 		/// </summary>
 		/// <returns>reusable object.</returns>
 		IRecycleObject Create();
